@@ -72,6 +72,7 @@ public class ItemBase : MonoBehaviour{
             SharkAI pcv=other.transform.GetComponent<SharkAI>();
             if(pcv.cureVo.level>=cureVo.guardingrange){
                 StartCoroutine(DieHandler());
+                pcv.EatFish(cureVo);
             }
         }
     }
