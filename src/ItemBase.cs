@@ -72,6 +72,7 @@ public class ItemBase : MonoBehaviour{
             SharkAI pcv=other.transform.GetComponent<SharkAI>();
             if(pcv.cureVo.level>=cureVo.guardingrange){
                 StartCoroutine(DieHandler());
+                GetComponent<BoxCollider>().enabled=false;
                 pcv.EatFish(cureVo);
             }
         }

@@ -35,6 +35,7 @@ public class SharkAI : MonoBehaviour {
     {
         // If the shark already stands on its target, this direction is zero.
         Vector3 targetDir = targetPos - transform.localPosition;
+        if (targetDir.magnitude==0) return;
         Quaternion targetRotation = Quaternion.LookRotation(targetDir);
         transform.rotation = Quaternion.Lerp(transform.rotation, targetRotation, Time.deltaTime * turnspeed);
     }

@@ -121,6 +121,7 @@ public class GameTests : IDisposable
         Assert.True(Vector3.Distance(position * (1 / position.magnitude), ai.transform.rotation.forward) < 0.001f);
         Assert.Equal("AI", ai.gameObject.tag);
         Scene.Touch(ai, fish[0]);
+        Assert.False(fish[0].GetComponent<BoxCollider>().enabled);
         Scene.Touch(ai, fish[1]);
         PlayerLoop.Frame(0.25f);
         Assert.True(Gone(fish[0]) && Gone(fish[1]));
