@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using GameChannel;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
